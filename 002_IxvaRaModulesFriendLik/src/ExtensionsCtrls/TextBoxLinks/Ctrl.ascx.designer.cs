@@ -1,0 +1,7 @@
+namespace IxvaRa.Modules.FriendLik.ExtensionsCtrls.TextBoxLinks
+{
+    public partial class Ctrl
+    {
+        protected IxvaRa.Control.TextBoxVl txtBox;
+    }
+}

@@ -1,0 +1,9 @@
+using IxvaRa.Base.Modules; 
+
+
+namespace IxvaRa.Modules.FriendLik
+{
+    public class ModuleGlobal : ModuleGlobalBase
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxvaRa.Modules.FriendLik
+{
+    public partial class Setting
+    {
+        protected System.Web.UI.WebControls.CheckBox cbIsAllow;
+    }
+}

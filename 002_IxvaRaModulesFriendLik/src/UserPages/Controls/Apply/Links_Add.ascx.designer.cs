@@ -1,0 +1,10 @@
+namespace IxvaRa.Modules.FriendLik.UserPages.Controls.Apply
+{
+    public partial class Links_Add
+    {
+        protected IxvaRa.Control.TextBoxVl WebName;
+        protected IxvaRa.Control.TextBoxVl Url;
+        protected IxvaRa.Control.TextBoxVl WebLog;
+        protected IxvaRa.Control.TextBoxVl Demo;
+    }
+}

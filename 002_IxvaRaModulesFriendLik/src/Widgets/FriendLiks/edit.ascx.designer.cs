@@ -1,0 +1,7 @@
+namespace IxvaRa.Modules.FriendLik.Widgets.FriendLiks
+{
+    public partial class edit
+    {
+        protected global::IxvaRa.Control.TextBoxVl txtNum;
+    }
+}
