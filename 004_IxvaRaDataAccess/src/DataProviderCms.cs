@@ -15,6 +15,14 @@ namespace IxvaRa.Data.Access
     /// </summary>
     public partial class DataProviderCms : IDataProviderCms
     {
+        /// <summary>
+        /// 数据表前缀
+        /// </summary>
+        private static string sPre
+        {
+            get { return IxvaRa.Configs.BaseCinfigs.ConfigsControl.Instance.TablePrefix; }
+        }
+
         #region RemarkClass
 
         /// <summary>
@@ -519,6 +527,22 @@ namespace IxvaRa.Data.Access
 
             DbHelperCms.Instance.ExecuteNonQuery(CommandType.Text, strSql.ToString(), parameters);
             return NewsClass_GetMaxId();
+        }
+        #endregion
+        #region TagKey
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        public void TagKey_Delete(int id)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.AppendFormat("delete from  {0}TagKey ", sPre);
+            strSql.Append(" where id=@id ");
+            OleDbParameter[] parameters = {
+					new OleDbParameter("@id", OleDbType.Integer,4)			};
+            parameters[0].Value = id;
+
+            DbHelperCms.Instance.ExecuteNonQuery(CommandType.Text, strSql.ToString(), parameters);
         }
         #endregion
     }

@@ -206,9 +206,6 @@ namespace IxvaRa.Data.Access
 
         }
 
-        /// <summary>
-        /// The result is always false here, whatever the delete affects.
-        /// </summary>
         public override bool DeleteRole(string roleName, bool throwOnPopulatedRole)
         {
 
@@ -225,7 +222,7 @@ namespace IxvaRa.Data.Access
 
             parameters[0].Value = roleName;
 
-            DbHelperCms.Instance.ExecuteNonQuery(CommandType.Text, sql, parameters);
+            result = DbHelperCms.Instance.ExecuteNonQuery(CommandType.Text, sql, parameters) > 0;
 
 
             return result;

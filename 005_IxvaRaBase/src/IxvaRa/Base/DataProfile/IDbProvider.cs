@@ -1,0 +1,46 @@
+using System.Configuration;
+using System.Data.Common;
+
+namespace IxvaRa.Base.DataProfile
+{
+    /// <summary>
+    /// 数据提供者：数据处理对象由它取得数据库工厂
+    /// </summary>
+    public interface IDbProvider
+    {
+        /// <summary>
+        /// 数据库工厂
+        /// </summary>
+        DbProviderFactory Instance();
+    }
+
+    /// <summary>
+    /// SqlServer数据提供者；工厂名取自配置 SqlServerFactory（默认 System.Data.SqlClient）
+    /// </summary>
+    public class SqlServerProvider : IDbProvider
+    {
+        private DbProviderFactory factory;
+
+        public DbProviderFactory Instance()
+        {
+            return factory ?? (factory = DbProviderFactories.GetFactory(ConfigurationManager.AppSettings["SqlServerFactory"] ?? "System.Data.SqlClient"));
+        }
+    }
+
+    /// <summary>
+    /// Access数据提供者；工厂名取自配置 AccessFactory（默认 System.Data.OleDb）
+    /// </summary>
+    public class AccessProvider : IDbProvider
+    {
+        private DbProviderFactory factory;
+
+        public AccessProvider()
+        {
+        }
+
+        public DbProviderFactory Instance()
+        {
+            return factory ?? (factory = DbProviderFactories.GetFactory(ConfigurationManager.AppSettings["AccessFactory"] ?? "System.Data.OleDb"));
+        }
+    }
+}
