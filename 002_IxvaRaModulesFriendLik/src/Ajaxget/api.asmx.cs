@@ -6,7 +6,6 @@ using System.Web.Services;
 
 
 
-using IxvaRa.Control.JQuery;
 
 using IxvaRa.Base;
 using IxvaRa.Base.Json;

@@ -127,9 +127,9 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 
 		public DataSet GetListCache(int Top, string strWhere, string filedOrder)
 		{
-			// The key joins its parts with no separator, so where "a1" with Top 2 and where "a"
-			// with Top 12 both give "GetList-a12" and share one entry.
-			string cacheKey = "GetList-" + strWhere + Top + filedOrder;
+			// The parts are separated, so where "a1" with Top 2 and where "a" with Top 12 keep
+			// their own entries.
+			string cacheKey = "GetList-" + strWhere + "|" + Top + "|" + filedOrder;
 			object objEntity = GetCacheItem(cacheKey);
 			if (!object.Equals(objEntity,null))
 			{
@@ -151,8 +151,8 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 		
 		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArrayCache(int Top, string strWhere, string filedOrder)
 		{
-			// Same unseparated key scheme as the DataSet list cache, with its own prefix.
-			string cacheKey = "GetListArray-" + strWhere + Top + filedOrder;
+			// Same separated key scheme as the DataSet list cache, with its own prefix.
+			string cacheKey = "GetListArray-" + strWhere + "|" + Top + "|" + filedOrder;
 			object objModel = GetCacheItem(cacheKey);
 			if (!object.Equals(objModel, null))
 			{
@@ -184,9 +184,8 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 
 		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPagesCache(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
 		{
-			// Page 1 size 20 and page 12 size 0 both give "GlPages-120..." because the numbers are
-			// joined directly.
-			string cacheKey = "GlPages-" + PageIndex + PageSize + strWhere + Fileds + oderby;
+			// The parts are separated, so page 1 size 20 and page 12 size 0 keep their own entries.
+			string cacheKey = "GlPages-" + PageIndex + "|" + PageSize + "|" + strWhere + "|" + Fileds + "|" + oderby;
 			// The total row count for this page query is cached under its own key, so a cached
 			// page can still report it.
 			string cacheKeyRecordCount = "C-" + cacheKey;
@@ -287,17 +286,18 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 
 		/// <summary>
 		/// Fills controls whose ID matches a field name, ignoring case, from the stored entry; an
-		/// empty id leaves the controls unchanged.
+		/// empty id, or an id with no stored row, leaves the controls unchanged.
 		/// </summary>
 		public void InitModifyCtr(string id, PlaceHolder ph)
 		{
 			if (!string.IsNullOrEmpty(id))
 			{
-				// A non-numeric id throws here, and an id with no row leaves the entity null, so
-				// the first matched control throws.
+				// A non-numeric id throws here; an id with no row leaves the controls as they are.
 				int Rid = int.Parse(id);
 				IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo WebSiteInfoInstance = this.GetEntity(Rid);
-				foreach (Control c in ph.Controls)
+				if (WebSiteInfoInstance == null)
+					return;
+				foreach (System.Web.UI.Control c in ph.Controls)
 				{
 					if (object.Equals(c.ID, null))
 						continue;
@@ -424,7 +424,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 				WebSiteInfoInstance = this.GetEntity(int.Parse(Rid));
 			}
 
-			foreach (Control c in ph.Controls)
+			foreach (System.Web.UI.Control c in ph.Controls)
 			{
 				if (object.Equals(c.ID, null))
 					continue;

@@ -19,7 +19,7 @@ namespace IxvaRa.Modules.FriendLik.Widgets.FriendLiks
                 {
                     iCount =int.Parse(settings["txtCount"]);
                 }
-                rpDataList.DataSource = WebSiteInfo.Instance.GetListArray("");
+                rpDataList.DataSource = ModuleCore.BLL.WebSiteInfo.Instance.GetListArray(iCount, "");
                 rpDataList.DataBind();
                 
             }

@@ -8,7 +8,7 @@ using IxvaRa.Modules.FriendLik.ModuleCore.BLL;
 
 namespace IxvaRa.Modules.FriendLik.AdminPages.Controls.Links
 {
-    public partial class Links_Show : MPUCBaseShow<WebSiteInfo>
+    public partial class Links_Show : MPUCBaseShow<ModuleCore.Entity.WebSiteInfo>
     {
         protected void Page_Load(object sender, System.EventArgs e)
         {
@@ -26,10 +26,10 @@ namespace IxvaRa.Modules.FriendLik.AdminPages.Controls.Links
         #endregion
 
         #region ==加载模型==
-        protected override WebSiteInfo LoadModel()
+        protected override ModuleCore.Entity.WebSiteInfo LoadModel()
         {
-            WebSiteInfo model = WebSiteInfo.Instance.GetEntity(int.Parse(GetKeyID));
-            if (Object.Equals(model, null)) model = new WebSiteInfo();
+            ModuleCore.Entity.WebSiteInfo model = ModuleCore.BLL.WebSiteInfo.Instance.GetEntity(int.Parse(GetKeyID));
+            if (Object.Equals(model, null)) model = new ModuleCore.Entity.WebSiteInfo();
             return model;
         }
         #endregion        

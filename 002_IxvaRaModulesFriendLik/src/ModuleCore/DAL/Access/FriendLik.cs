@@ -6,6 +6,7 @@ using System.Data.OleDb;
 using System.Text;
 
 using IxvaRa.Base.DataProfile;
+using IxvaRa.Data.Profile;
 using IxvaRa.Modules.FriendLik.ModuleCore.DALInterface;
 using IxvaRa.Modules.FriendLik.ModuleCore.DAL.DataProfile;
 using IxvaRa.Modules.FriendLik.ModuleCore.Entity;

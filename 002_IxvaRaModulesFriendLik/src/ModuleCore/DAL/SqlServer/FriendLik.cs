@@ -7,6 +7,7 @@ using IxvaRa.Modules.FriendLik.ModuleCore.Entity;
 using IxvaRa.Modules.FriendLik.ModuleCore.DALInterface;
 using IxvaRa.Modules.FriendLik.ModuleCore.DAL.DataProfile;
 using IxvaRa.Base.DataProfile;
+using IxvaRa.Data.Profile;
 
 using IxvaRa.Base;
 

@@ -77,7 +77,7 @@ namespace IxvaRa.Modules.FriendLik.UserPages.Controls.Apply
         protected override Object LoadList(out int iCount)
         {
             iCount = 0;
-            return WebSiteInfo.Instance.GetListArray("");
+            return ModuleCore.BLL.WebSiteInfo.Instance.GetListArray("");
         }
         //搜索
         protected override Object SearchList(out int iCount)
@@ -93,7 +93,7 @@ namespace IxvaRa.Modules.FriendLik.UserPages.Controls.Apply
         //删除
         protected override void Delete(Object iID)
         {
-            WebSiteInfo.Instance.Delete(int.Parse(iID.ToString()));
+            ModuleCore.BLL.WebSiteInfo.Instance.Delete(int.Parse(iID.ToString()));
         }
 
         #endregion        
