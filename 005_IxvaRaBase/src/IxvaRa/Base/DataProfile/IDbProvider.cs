@@ -19,7 +19,7 @@ namespace IxvaRa.Base.DataProfile
     /// </summary>
     public class SqlServerProvider : IDbProvider
     {
-        private DbProviderFactory factory;
+        private static DbProviderFactory factory;
 
         public DbProviderFactory Instance()
         {
@@ -32,7 +32,7 @@ namespace IxvaRa.Base.DataProfile
     /// </summary>
     public class AccessProvider : IDbProvider
     {
-        private DbProviderFactory factory;
+        private static DbProviderFactory factory;
 
         public AccessProvider()
         {
