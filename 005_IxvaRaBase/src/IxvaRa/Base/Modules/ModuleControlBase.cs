@@ -76,16 +76,27 @@ namespace IxvaRa.Base.Modules
             Page.ClientScript.RegisterStartupScript(GetType(), "tips", "alert(" + HttpUtility.JavaScriptStringEncode(text, true) + ");", true);
         }
 
+        private bool noLimit;
+
         protected override void OnLoad(EventArgs e)
         {
-            if (!IsHaveLimit(Permission))
+            noLimit = !IsHaveLimit(Permission);
+            if (noLimit)
             {
-                Controls.Clear();
-                Controls.Add(new LiteralControl("<div class=\"nolimit\">没有权限 (no permission)</div>"));
+                foreach (System.Web.UI.Control c in Controls)
+                    c.Visible = false;
                 return;
             }
             base.OnLoad(e);
             LoadContent();
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            if (noLimit)
+                writer.Write("<div class=\"nolimit\">没有权限 (no permission)</div>");
+            else
+                base.Render(writer);
         }
 
         /// <summary>
