@@ -60,7 +60,6 @@ namespace IxvaRa.Entity
     [Serializable]
     public class TagKey
     {
-        public int id { get; set; }
         public string TagName { get; set; }
         public int Num { get; set; }
     }

@@ -26,14 +26,6 @@ namespace IxvaRa.BLL.User
         public string ManageIndex { get; set; }
 
         /// <summary>
-        /// 是否为未保存的新对象
-        /// </summary>
-        public bool IsNew
-        {
-            get { return _isNew; }
-        }
-
-        /// <summary>
         /// 标记为已存在于数据库
         /// </summary>
         public void MarkOld()

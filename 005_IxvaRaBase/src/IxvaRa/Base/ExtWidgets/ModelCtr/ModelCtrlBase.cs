@@ -1,13 +1,9 @@
-using System;
-using System.Collections.Specialized;
-using System.Web.UI;
-
 namespace IxvaRa.Base.ExtWidgets.ModelCtr
 {
     /// <summary>
     /// 模型控件：每条模型控件记录（DataID）的设置存于 ~/DataStore/ModelCtr/
     /// </summary>
-    public abstract class ModelCtrlBase : UserControl
+    public abstract class ModelCtrlBase : ExtControlBase
     {
         /// <summary>
         /// 模型控件记录ID
@@ -16,49 +12,28 @@ namespace IxvaRa.Base.ExtWidgets.ModelCtr
 
         public abstract string Name { get; }
 
-        public abstract void LoadData();
-
         public abstract void SetValue(string sValue);
 
         public abstract string GetValue();
 
-        public StringDictionary GetSettings()
+        protected override string SettingsFile
         {
-            return ExtStore.LoadSettings("~/DataStore/ModelCtr/" + DataID + ".xml");
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            LoadData();
+            get { return "~/DataStore/ModelCtr/" + DataID + ".xml"; }
         }
     }
 
     /// <summary>
     /// 模型控件的编辑控件，与同一记录共用设置
     /// </summary>
-    public abstract class ModelCtrlEditBase : UserControl
+    public abstract class ModelCtrlEditBase : ExtControlBase
     {
         public int DataID { get; set; }
 
-        public abstract void LoadData();
-
         public abstract void Save();
 
-        public StringDictionary GetSettings()
+        protected override string SettingsFile
         {
-            return ExtStore.LoadSettings("~/DataStore/ModelCtr/" + DataID + ".xml");
-        }
-
-        public void SaveSettings(StringDictionary settings)
-        {
-            ExtStore.SaveSettings("~/DataStore/ModelCtr/" + DataID + ".xml", settings);
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            LoadData();
+            get { return "~/DataStore/ModelCtr/" + DataID + ".xml"; }
         }
     }
 

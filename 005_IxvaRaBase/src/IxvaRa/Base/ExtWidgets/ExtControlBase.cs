@@ -1,22 +1,31 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Web.UI;
 using System.Xml;
 
 namespace IxvaRa.Base.ExtWidgets
 {
     /// <summary>
-    /// 扩展控件的数据存储（~/DataStore/ 下的 XML 文件）
+    /// 扩展控件（小部件、模型控件及其编辑控件）：设置存于 ~/DataStore/ 下的 XML 文件，加载时 LoadData
     /// </summary>
-    public static class ExtStore
+    public abstract class ExtControlBase : UserControl
     {
+        /// <summary>
+        /// 设置文件的虚拟路径
+        /// </summary>
+        protected abstract string SettingsFile { get; }
+
+        public abstract void LoadData();
+
         /// <summary>
         /// 读取设置，没有文件时为空设置
         /// </summary>
-        public static StringDictionary LoadSettings(string virtualPath)
+        public StringDictionary GetSettings()
         {
             StringDictionary settings = new StringDictionary();
-            string file = Host.MapPath(virtualPath);
+            string file = Host.MapPath(SettingsFile);
             if (File.Exists(file))
             {
                 XmlDocument doc = new XmlDocument();
@@ -27,9 +36,9 @@ namespace IxvaRa.Base.ExtWidgets
             return settings;
         }
 
-        public static void SaveSettings(string virtualPath, StringDictionary settings)
+        public void SaveSettings(StringDictionary settings)
         {
-            string file = Host.MapPath(virtualPath);
+            string file = Host.MapPath(SettingsFile);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             using (XmlWriter writer = XmlWriter.Create(file, new XmlWriterSettings { Indent = true }))
             {
@@ -43,6 +52,12 @@ namespace IxvaRa.Base.ExtWidgets
                 }
                 writer.WriteEndElement();
             }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            LoadData();
         }
     }
 
