@@ -79,8 +79,9 @@ namespace IxvaRa.Tests
         [Fact]
         public void AdminShowsALinkAndAnEmptyEntryForAMissingId()
         {
-            Assert.Contains("<dd class=\"WebName\">nginx</dd>", site.Get(Admin + "?t=1&id=2"));
-            Assert.Contains("<dd class=\"Demo\">web server</dd>", site.Get(Admin + "?t=1&id=2"));
+            string show = site.Get(Admin + "?t=1&id=2");
+            Assert.Contains("<dd class=\"WebName\">nginx</dd>", show);
+            Assert.Contains("<dd class=\"Demo\">web server</dd>", show);
             Assert.Contains("<dd class=\"WebName\"></dd>", site.Get(Admin + "?t=1&id=99999"));
         }
 
