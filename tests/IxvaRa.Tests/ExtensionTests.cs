@@ -34,10 +34,9 @@ namespace IxvaRa.Tests
             Assert.True(links.Count >= 2);
             foreach (Match link in links)
             {
-                if (link.Groups[2].Value != "nginx") continue;
                 string href = WebUtility.HtmlDecode(link.Groups[1].Value);
-                Assert.Equal("/Default.aspx?p=home&mid=305e034e-0925-4c16-995d-a7ca05095791&t=1&id=2", href);
-                Assert.Contains("<dd class=\"WebName\">nginx</dd>", site.Get(href));
+                Assert.Matches(@"^/Default\.aspx\?p=home&mid=305e034e-0925-4c16-995d-a7ca05095791&t=1&id=\d+$", href);
+                Assert.Contains("<dd class=\"WebName\">" + link.Groups[2].Value + "</dd>", site.Get(href));
             }
 
             SaveWidgetCount("1");
@@ -73,6 +72,7 @@ namespace IxvaRa.Tests
         {
             string file = Path.Combine(Environment.GetEnvironmentVariable("IXVARA_SITE") ?? ".site", "Modules/FriendLik/DataStore/Configs/SettingInfo.config");
             site.Get("/Admin.aspx?c=setting");
+            Assert.Contains("<IsAllowUserAdd>false</IsAllowUserAdd>", File.ReadAllText(file));
             Assert.Contains("保存成功", site.Post(new Dictionary<string, string> { { "cbIsAllow", "on" } }, "btnSave"));
             Assert.Contains("<IsAllowUserAdd>true</IsAllowUserAdd>", File.ReadAllText(file));
             site.Post(new Dictionary<string, string> { { "cbIsAllow", null } }, "btnSave");
