@@ -38,7 +38,9 @@ namespace IxvaRa.Base.Modules
                     {
                         foreach (Type t in type.Assembly.GetTypes())
                         {
-                            found = found ?? (ModuleAttribute)GetCustomAttribute(t, typeof(ModuleAttribute));
+                            found = (ModuleAttribute)GetCustomAttribute(t, typeof(ModuleAttribute));
+                            if (found != null)
+                                break;
                         }
                         modules[type.Assembly] = found;
                     }

@@ -24,13 +24,21 @@ namespace IxvaRa.Data.Profile
             string table = Prefix + TableName;
             string fields = string.IsNullOrEmpty(Fields) ? "*" : Fields;
             string order = string.IsNullOrEmpty(OrderBy) ? Key + " desc" : OrderBy;
-            bool hasWhere = !string.IsNullOrEmpty(Where) && Where.Trim() != "";
+            string where = WhereClause(Where);
             if (PageIndex <= 1)
             {
-                return string.Format("select top {0} {1} from {2}{3} order by {4}", PageSize, fields, table, hasWhere ? " where " + Where : "", order);
+                return string.Format("select top {0} {1} from {2}{3} order by {4}", PageSize, fields, table, where, order);
             }
             return string.Format("select top {0} {1} from {2} where {3}{4} not in (select top {5} {4} from {2}{6} order by {7}) order by {7}",
-                PageSize, fields, table, hasWhere ? "(" + Where + ") and " : "", Key, PageSize * (PageIndex - 1), hasWhere ? " where " + Where : "", order);
+                PageSize, fields, table, where == "" ? "" : "(" + Where + ") and ", Key, PageSize * (PageIndex - 1), where, order);
+        }
+
+        /// <summary>
+        /// " where 条件"，条件为空时为空串
+        /// </summary>
+        private static string WhereClause(string Where)
+        {
+            return string.IsNullOrEmpty(Where) || Where.Trim() == "" ? "" : " where " + Where;
         }
 
         /// <summary>
@@ -38,8 +46,7 @@ namespace IxvaRa.Data.Profile
         /// </summary>
         public static IDataReader GetListPages_SP(string TableName, int PageSize, int PageIndex, string Fields, string Key, string OrderBy, string Where, out int RecordCount, string Prefix)
         {
-            bool hasWhere = !string.IsNullOrEmpty(Where) && Where.Trim() != "";
-            object count = DbHelperCms.Instance.ExecuteScalar(CommandType.Text, "select count(*) from " + Prefix + TableName + (hasWhere ? " where " + Where : ""));
+            object count = DbHelperCms.Instance.ExecuteScalar(CommandType.Text, "select count(*) from " + Prefix + TableName + WhereClause(Where));
             RecordCount = System.Convert.ToInt32(count);
             return DbHelperCms.Instance.ExecuteReader(CommandType.Text, GetSplitPagesSql(TableName, PageSize, PageIndex, Fields, Key, OrderBy, Where, Prefix));
         }
