@@ -4,6 +4,7 @@ using System.Configuration.Provider;
 using System.Data;
 using IxvaRa.BLL.SearchCustom;
 using IxvaRa.Data.Access;
+using IxvaRa.Data.Profile;
 using IxvaRa.Entity.SearchCustom;
 using Xunit;
 
@@ -92,12 +93,20 @@ namespace IxvaRa.Tests
         }
 
         [Fact]
+        public void UserHelperRunsThroughTheUserModulesAccessProvider()
+        {
+            Sql("insert into ix_Users (UserName) values ('alice'); insert into ix_Users (UserName) values ('bob')");
+            Assert.IsType<IxvaRa.Data.User.AccessProvider>(DbHelperUser.Instance.Provider());
+            Assert.Equal(2, DbHelperUser.Instance.ExecuteScalar(CommandType.Text, "select top 1 UserID from ix_Users where UserName='bob'"));
+        }
+
+        [Fact]
         public void RoleProviderInitializesWithDefaultsAndListsRoles()
         {
             DbRoleProvider roles = new DbRoleProvider();
-            roles.Initialize("", new NameValueCollection());
+            roles.Initialize("", new NameValueCollection { { "applicationName", "links" } });
             Assert.Equal("DbMembershipProvider", roles.Name);
-            Assert.Equal("SwordWeb", roles.ApplicationName);
+            Assert.Equal("links", roles.ApplicationName);
             Sql("insert into ix_Roles (Role) values ('Editors'); insert into ix_Roles (Role) values ('Admins')");
             Assert.Equal(new[] { "Editors", "Admins" }, roles.GetAllRoles());
 

@@ -1,5 +1,5 @@
-using System.Configuration;
 using System.Data.Common;
+using IxvaRa.Configs.BaseCinfigs;
 
 namespace IxvaRa.Base.DataProfile
 {
@@ -23,7 +23,7 @@ namespace IxvaRa.Base.DataProfile
 
         public DbProviderFactory Instance()
         {
-            return factory ?? (factory = DbProviderFactories.GetFactory(ConfigurationManager.AppSettings["SqlServerFactory"] ?? "System.Data.SqlClient"));
+            return factory ?? (factory = DbProviderFactories.GetFactory(ConfigsControl.Instance.SqlServerFactory));
         }
     }
 
@@ -40,7 +40,7 @@ namespace IxvaRa.Base.DataProfile
 
         public DbProviderFactory Instance()
         {
-            return factory ?? (factory = DbProviderFactories.GetFactory(ConfigurationManager.AppSettings["AccessFactory"] ?? "System.Data.OleDb"));
+            return factory ?? (factory = DbProviderFactories.GetFactory(ConfigsControl.Instance.AccessFactory));
         }
     }
 }
