@@ -126,6 +126,10 @@ namespace IxvaRa.Data.Access
                     model.id = int.Parse(ds.Tables[0].Rows[0]["id"].ToString());
                 }
                 model.ClassName = ds.Tables[0].Rows[0]["ClassName"].ToString();
+                if (ds.Tables[0].Rows[0]["IsSystem"].ToString() != "")
+                {
+                    model.IsSystem = Convert.ToBoolean(ds.Tables[0].Rows[0]["IsSystem"]);
+                }
             }
             else
             {

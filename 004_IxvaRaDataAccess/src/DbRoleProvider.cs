@@ -211,6 +211,21 @@ namespace IxvaRa.Data.Access
 
             bool result = false;
 
+            if (throwOnPopulatedRole)
+            {
+                OleDbParameter[] roleParameters =  {
+                     new OleDbParameter("@RoleId", OleDbType.Integer)
+                   };
+                roleParameters[0].Value = GetRoleId(roleName);
+
+                if (DbHelperCms.Instance.Exists(string.Format(
+                    "SELECT count(*) FROM {0}UserRoles WHERE RoleId = @RoleId",
+                    this.tablePrefix), roleParameters))
+                {
+                    throw new ProviderException("Cannot delete a populated role: " + roleName);
+                }
+            }
+
             string sql = string.Format(
                 "DELETE FROM {0}Roles WHERE Role = @role",
                 this.tablePrefix);
@@ -279,6 +294,10 @@ namespace IxvaRa.Data.Access
                 foreach (string roleName in roleNames)
                 {
                     roleId = this.GetRoleId(roleName);
+                    if (roleId == -1)
+                    {
+                        throw new ProviderException("Role not found: " + roleName);
+                    }
 
                     sql = string.Format(
                         "INSERT INTO {0}UserRoles (UserID, RoleID) VALUES (@uID, @rID)",

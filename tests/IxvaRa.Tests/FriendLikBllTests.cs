@@ -115,6 +115,35 @@ namespace IxvaRa.Tests
         }
 
         [Fact]
+        public void ModulesOwnConnectionReadsItsOwnTablePrefixInBothDals()
+        {
+            Sql("create table fl_WebSiteInfo (id int identity(1,1) primary key, AddUser nvarchar(100), WebName nvarchar(100), Url nvarchar(255), WebLog nvarchar(255), Demo ntext, IsAuditing bit, AddDate datetime)");
+            Sql("insert into fl_WebSiteInfo (WebName, IsAuditing) values ('Own1', 0); insert into fl_WebSiteInfo (WebName, IsAuditing) values ('Own2', 0)");
+            IxvaRa.Base.Modules.Configs.ModuleBaseConfig config = SettingInfo.Instance.GetBaseConfig.Instance;
+            string type = config.DataLayerType, prefix = config.TablePrefix, conn = config.ConnectionString;
+            bool sysConn = config.IsUserSysConn;
+            config.IsUserSysConn = false;
+            config.TablePrefix = "fl_";
+            config.ConnectionString = IxvaRa.Base.Host.Instance.GetSysConn;
+            try
+            {
+                Assert.Equal(2, bll.GetMaxId());
+                config.DataLayerType = "Access";
+                Assert.Equal(2, bll.GetMaxId());
+                int count;
+                Assert.Equal(new[] { "Own2", "Own1" }, bll.GetListPages(1, 2, out count).ConvertAll(l => l.WebName));
+                Assert.Equal(2, count);
+            }
+            finally
+            {
+                config.IsUserSysConn = sysConn;
+                config.DataLayerType = type;
+                config.TablePrefix = prefix;
+                config.ConnectionString = conn;
+            }
+        }
+
+        [Fact]
         public void UnknownDbtypeGivesTheFactorysMessage()
         {
             string type = SettingInfo.Instance.GetBaseConfig.Instance.DataLayerType;

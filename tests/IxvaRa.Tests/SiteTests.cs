@@ -118,11 +118,21 @@ namespace IxvaRa.Tests
         }
 
         [Fact]
-        public void UserRepeaterListDeletesByDelid()
+        public void UserListsDeleteOnlyTheSignedInUsersOwnLinks()
         {
+            site.Get("/SignIn.axd?name=alice&id=1");
             string name = Unique("Repeated");
-            int id = AddByAdmin(name);
+            site.Get(Apply + "?t=0");
+            site.Post(Link(name, "http://repeated.example"), "btnSave");
+            int id = Id(Row(site.Get(Admin), name));
             Assert.Contains("<li>" + name, site.Get(Apply + "?t=2"));
+
+            site.Get("/SignIn.axd?name=bob&id=2");
+            Assert.Contains("<li>" + name, site.Get(Apply + "?t=2&delid=" + id));
+            string target = Regex.Match(Row(site.Get(Apply), name), @"__doPostBack\(&#39;([^&]+)&#39;").Groups[1].Value;
+            Assert.NotNull(Row(site.Post(null, eventTarget: target), name));
+
+            site.Get("/SignIn.axd?name=alice&id=1");
             string after = site.Get(Apply + "?t=2&delid=" + id);
             Assert.DoesNotContain(name, after);
             Assert.Contains("<li>nginx", after);

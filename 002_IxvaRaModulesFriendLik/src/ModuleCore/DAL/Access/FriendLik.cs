@@ -51,7 +51,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         /// <returns></returns>
         public int WebSiteInfo_GetMaxId()
         {
-            return DB.GetMaxID("id", "WebSiteInfo");
+            return DB.GetMaxID("id", "WebSiteInfo", sPre);
         }
         /// <summary>
         /// 存在记录
@@ -206,7 +206,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
             strSql.Append("select ");
             if (Top > 0)
             {
-                strSql.Append(" top " + Top);
+                strSql.Append(" top " + Top + " ");
             }
             strSql.Append(sFieldWebSiteInfo);
             strSql.AppendFormat(" FROM {0}WebSiteInfo ", sPre);
@@ -236,7 +236,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
             strSql.Append("select ");
             if (Top > 0)
             {
-                strSql.Append(" top " + Top);
+                strSql.Append(" top " + Top + " ");
             }
             strSql.Append(sFieldWebSiteInfo);
             strSql.AppendFormat(" FROM {0}WebSiteInfo ", sPre);
@@ -264,7 +264,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         public List<WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
         {
             List<WebSiteInfo> list = new List<WebSiteInfo>();
-            string sql = SplitPages.GetSplitPagesSql("WebSiteInfo", PageSize, PageIndex, sFieldWebSiteInfo, "id", oderby, strWhere);
+            string sql = SplitPages.GetSplitPagesSql("WebSiteInfo", PageSize, PageIndex, sFieldWebSiteInfo, "id", oderby, strWhere, sPre);
             using (IDataReader dataReader = DbHelperCms.Instance.ExecuteReader(CommandType.Text, sql.ToString()))
             {
                 while (dataReader.Read())

@@ -53,7 +53,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
         /// </summary>
         public int WebSiteInfo_GetMaxId()
         {
-            return DB.GetMaxID("id", "WebSiteInfo");
+            return DB.GetMaxID("id", "WebSiteInfo", sPre);
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
             strSql.Append("select ");
             if (Top > 0)
             {
-                strSql.Append(" top " + Top.ToString());
+                strSql.Append(" top " + Top.ToString() + " ");
             }
             strSql.Append(sFieldWebSiteInfo);
             strSql.AppendFormat(" FROM {0}WebSiteInfo ",sPre);
@@ -249,7 +249,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
             strSql.Append("select ");
             if (Top > 0)
             {
-                strSql.Append(" top " + Top.ToString());
+                strSql.Append(" top " + Top.ToString() + " ");
             }
             strSql.Append(sFieldWebSiteInfo);
             strSql.AppendFormat(" FROM {0}WebSiteInfo ",sPre);

@@ -86,9 +86,16 @@ namespace IxvaRa.Modules.FriendLik.UserPages.Controls.Apply
             return null;
         }
 
+        /// <summary>
+        /// 只删除登录会员自己添加的记录
+        /// </summary>
         protected override void Delete(object iID)
         {
-            WebSiteInfo.Instance.Delete(int.Parse(iID.ToString()));
+            ModuleCore.Entity.WebSiteInfo model = WebSiteInfo.Instance.GetEntity(int.Parse(iID.ToString()));
+            if (model != null && HostApi.UserName != "" && model.AddUser == HostApi.UserName)
+            {
+                WebSiteInfo.Instance.Delete(model.id);
+            }
         }
 
     }

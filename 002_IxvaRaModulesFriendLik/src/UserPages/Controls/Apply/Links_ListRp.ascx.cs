@@ -90,10 +90,14 @@ namespace IxvaRa.Modules.FriendLik.UserPages.Controls.Apply
 
         #region ==删除==
 
-        //删除
+        //删除：只删除登录会员自己添加的记录
         protected override void Delete(Object iID)
         {
-            ModuleCore.BLL.WebSiteInfo.Instance.Delete(int.Parse(iID.ToString()));
+            ModuleCore.Entity.WebSiteInfo model = ModuleCore.BLL.WebSiteInfo.Instance.GetEntity(int.Parse(iID.ToString()));
+            if (model != null && HostApi.UserName != "" && model.AddUser == HostApi.UserName)
+            {
+                ModuleCore.BLL.WebSiteInfo.Instance.Delete(model.id);
+            }
         }
 
         #endregion        

@@ -65,7 +65,15 @@ namespace IxvaRa.Base.DataProfile
         /// </summary>
         public int GetMaxID(string FieldName, string TableName)
         {
-            object obj = ExecuteScalar(CommandType.Text, "select max(" + FieldName + ") from " + Host.Instance.GetSysTablePrefix + TableName);
+            return GetMaxID(FieldName, TableName, Host.Instance.GetSysTablePrefix);
+        }
+
+        /// <summary>
+        /// 表（不含前缀，加给出的表前缀）中字段的最大值，没有记录时为0
+        /// </summary>
+        public int GetMaxID(string FieldName, string TableName, string Prefix)
+        {
+            object obj = ExecuteScalar(CommandType.Text, "select max(" + FieldName + ") from " + Prefix + TableName);
             return (obj == null || obj == System.DBNull.Value) ? 0 : System.Convert.ToInt32(obj);
         }
 
