@@ -29,6 +29,14 @@ namespace IxvaRa.Tests
             return int.Parse(Regex.Match(row, @"<td>(\d+)</td>").Groups[1].Value);
         }
 
+        /// <summary>
+        /// The postback target of the row's delete button.
+        /// </summary>
+        static string DeleteTarget(string row)
+        {
+            return Regex.Match(row, @"__doPostBack\(&#39;([^&]+)&#39;").Groups[1].Value;
+        }
+
         static string Unique(string name)
         {
             return name + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -90,7 +98,7 @@ namespace IxvaRa.Tests
         {
             string name = Unique("Doomed");
             AddByAdmin(name);
-            string target = Regex.Match(Row(site.Get(Admin), name), @"__doPostBack\(&#39;([^&]+)&#39;").Groups[1].Value;
+            string target = DeleteTarget(Row(site.Get(Admin), name));
             Assert.Null(Row(site.Post(null, eventTarget: target), name));
             Assert.Null(Row(site.Get(Admin), name));
         }
@@ -129,7 +137,7 @@ namespace IxvaRa.Tests
 
             site.Get("/SignIn.axd?name=bob&id=2");
             Assert.Contains("<li>" + name, site.Get(Apply + "?t=2&delid=" + id));
-            string target = Regex.Match(Row(site.Get(Apply), name), @"__doPostBack\(&#39;([^&]+)&#39;").Groups[1].Value;
+            string target = DeleteTarget(Row(site.Get(Apply), name));
             Assert.NotNull(Row(site.Post(null, eventTarget: target), name));
 
             site.Get("/SignIn.axd?name=alice&id=1");
