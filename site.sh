@@ -14,10 +14,9 @@ start)
   dotnet build IxvaRa.sln -nologo -v q
   mkdir -p "$SITE/bin" "$SITE/Modules/FriendLik" "$RUN/tmp"
   cp -r web/. "$SITE/"
-  (cd 002_IxvaRaModulesFriendLik/src && find . -type f ! -name '*.cs' -exec cp --parents {} "$SITE/Modules/FriendLik/" \;)
-  for p in 001_IxvaRaDataUser:IxvaRa.Data.User 002_IxvaRaModulesFriendLik:IxvaRa.Modules.FriendLik 003_IxvaRaControlData:IxvaRa.ControlData \
-           004_IxvaRaDataAccess:IxvaRa.DataAccess 005_IxvaRaBase:IxvaRa.Base stubs/IxvaRa.Stubs:IxvaRa.Stubs; do
-    cp "${p%%:*}/bin/Debug/net48/${p#*:}.dll" "$SITE/bin/"
+  (cd IxvaRa.Modules.FriendLik/src && find . -type f ! -name '*.cs' -exec cp --parents {} "$SITE/Modules/FriendLik/" \;)
+  for p in IxvaRa.Data.User IxvaRa.Modules.FriendLik IxvaRa.ControlData IxvaRa.DataAccess IxvaRa.Base stubs/IxvaRa.Stubs; do
+    cp "$p/bin/Debug/net48/${p#stubs/}.dll" "$SITE/bin/"
   done
   nohup fastcgi-mono-server4 --applications=/:"$SITE" --socket=tcp:127.0.0.1:$FCGI > "$RUN/fastcgi.log" 2>&1 &
   echo $! > "$RUN/fastcgi.pid"
