@@ -18,7 +18,7 @@ namespace IxvaRa.Data.Access
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public List<UserNews> UserNews_GetList(int Top, string strWhere, string filedOrder)
+        public List<UserNews> UserNews_GetList(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("select ");
@@ -32,9 +32,9 @@ namespace IxvaRa.Data.Access
             {
                 sb.Append(" where " + strWhere);
             }
-            if (filedOrder.Trim() != "")
+            if (fieldOrder.Trim() != "")
             {
-                sb.Append(" order by " + filedOrder);
+                sb.Append(" order by " + fieldOrder);
             }
             List<UserNews> listReturn = new List<UserNews>();
             using (IDataReader dataReader = DbHelperCms.Instance.ExecuteReader(CommandType.Text, sb.ToString()))
@@ -244,7 +244,7 @@ namespace IxvaRa.Data.Access
         /// <summary>
         /// 获得前几行数据
         /// </summary>
-        public List<SpecialNews> SpecialNews_GetListArray(string strWhere,int iTop,string oderby)
+        public List<SpecialNews> SpecialNews_GetListArray(string strWhere,int iTop,string orderBy)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select  ");
@@ -258,10 +258,10 @@ namespace IxvaRa.Data.Access
             {
                 strSql.Append(" Where  "+strWhere);
             }
-            if (!string.IsNullOrEmpty(oderby.Trim()))
+            if (!string.IsNullOrEmpty(orderBy.Trim()))
             {
                 strSql.Append("  order by  ");
-                strSql.Append(oderby);
+                strSql.Append(orderBy);
             }
             else
             {
@@ -432,14 +432,14 @@ namespace IxvaRa.Data.Access
             OleDbParameter[] parms = new OleDbParameter[]{new OleDbParameter("@PermissionID", OleDbType.Integer, 4)};
             parms[0].Value = permissionId;
 
-            using (DataSet dr = DbHelperCms.Instance.ExecuteDataset(CommandType.Text, sql, parms))
+            using (DataSet ds = DbHelperCms.Instance.ExecuteDataset(CommandType.Text, sql, parms))
             {
 
-                if (dr.Tables[0].Rows.Count == 0)
+                if (ds.Tables[0].Rows.Count == 0)
                 {
                     throw new Exception("找不到权限 （" + permissionId + "）");
                 }
-                return dr.Tables[0].Rows[0];
+                return ds.Tables[0].Rows[0];
             }
         }
         /// <summary>

@@ -157,7 +157,7 @@ namespace IxvaRa.Data.Access
         /// <summary>
         /// 获得前几行数据
         /// </summary>
-        public DataSet RemarkClass_GetList(int Top, string strWhere, string filedOrder)
+        public DataSet RemarkClass_GetList(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -171,7 +171,7 @@ namespace IxvaRa.Data.Access
             {
                 strSql.Append(" where " + strWhere);
             }
-            strSql.Append(" order by " + filedOrder);
+            strSql.Append(" order by " + fieldOrder);
             return DbHelperCms.Instance.ExecuteDataset(CommandType.Text, strSql.ToString());
         }
 
@@ -239,7 +239,7 @@ namespace IxvaRa.Data.Access
         /// <summary>
         /// 获得前几行数据
         /// </summary>
-        public List<IxvaRa.Entity.Favorite> Favorite_GetListArr(int Top, string strWhere, string filedOrder)
+        public List<IxvaRa.Entity.Favorite> Favorite_GetListArr(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -253,7 +253,7 @@ namespace IxvaRa.Data.Access
             {
                 strSql.Append(" where " + strWhere);
             }
-            strSql.Append(" order by " + filedOrder);
+            strSql.Append(" order by " + fieldOrder);
 
             List<IxvaRa.Entity.Favorite> arrList = new List<IxvaRa.Entity.Favorite>();
 

@@ -111,10 +111,10 @@ namespace IxvaRa.Data.Access
             args[0].Value = roleName;
 
 
-            object strHasName = DbHelperCms.Instance.ExecuteScalar(CommandType.Text, sql, args);
-            if (!object.Equals(strHasName, null))
+            object roleId = DbHelperCms.Instance.ExecuteScalar(CommandType.Text, sql, args);
+            if (!object.Equals(roleId, null))
             {
-                return (int)strHasName;
+                return (int)roleId;
             }
             else
             {

@@ -120,16 +120,16 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 			return GetList("");
 		}
 		
-		public DataSet GetList(int Top, string strWhere, string filedOrder)
+		public DataSet GetList(int Top, string strWhere, string fieldOrder)
 		{
-			return dalHelper.WebSiteInfo_GetList(Top, strWhere, filedOrder);
+			return dalHelper.WebSiteInfo_GetList(Top, strWhere, fieldOrder);
 		}
 
-		public DataSet GetListCache(int Top, string strWhere, string filedOrder)
+		public DataSet GetListCache(int Top, string strWhere, string fieldOrder)
 		{
 			// The parts are separated, so where "a1" with Top 2 and where "a" with Top 12 keep
 			// their own entries.
-			string cacheKey = "GetList-" + strWhere + "|" + Top + "|" + filedOrder;
+			string cacheKey = "GetList-" + strWhere + "|" + Top + "|" + fieldOrder;
 			object objEntity = GetCacheItem(cacheKey);
 			if (!object.Equals(objEntity,null))
 			{
@@ -137,22 +137,22 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 			}
 			else
 			{
-				objEntity = GetList(Top, strWhere, filedOrder);
+				objEntity = GetList(Top, strWhere, fieldOrder);
 				if (!object.Equals(objEntity, null))
 					AddCacheItem(cacheKey, objEntity);
 			}
 			return (DataSet)objEntity;
 		}
 
-		public override List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArray(int Top, string strWhere, string filedOrder)
+		public override List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArray(int Top, string strWhere, string fieldOrder)
 		{
-			return dalHelper.WebSiteInfo_GetListArray(Top, strWhere, filedOrder);
+			return dalHelper.WebSiteInfo_GetListArray(Top, strWhere, fieldOrder);
 		}
 		
-		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArrayCache(int Top, string strWhere, string filedOrder)
+		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArrayCache(int Top, string strWhere, string fieldOrder)
 		{
 			// Same separated key scheme as the DataSet list cache, with its own prefix.
-			string cacheKey = "GetListArray-" + strWhere + "|" + Top + "|" + filedOrder;
+			string cacheKey = "GetListArray-" + strWhere + "|" + Top + "|" + fieldOrder;
 			object objModel = GetCacheItem(cacheKey);
 			if (!object.Equals(objModel, null))
 			{
@@ -160,15 +160,15 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 			}
 			else
 			{
-				objModel = base.GetListArrayEv(Top, strWhere, filedOrder);
+				objModel = base.GetListArrayEv(Top, strWhere, fieldOrder);
 				if (!object.Equals(objModel, null))
 					AddCacheItem(cacheKey, objModel);
 			}
 			return (List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo>)objModel;
 		}
 	
-		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArray(int Top,string filedOrder)
-		{return GetListArrayCache(Top,"",filedOrder);
+		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArray(int Top,string fieldOrder)
+		{return GetListArrayCache(Top,"",fieldOrder);
 		}
 		
 		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListArray(string strWhere)
@@ -176,16 +176,16 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 			return GetListArrayCache(0, strWhere, "");
 		}
 
-		public override List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPages(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
+		public override List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPages(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount)
 		{
-		return dalHelper.WebSiteInfo_GetListPages(PageIndex, PageSize, strWhere, Fileds, oderby, out RecordCount);
+		return dalHelper.WebSiteInfo_GetListPages(PageIndex, PageSize, strWhere, Fields, orderBy, out RecordCount);
 		
 		}
 
-		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPagesCache(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
+		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPagesCache(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount)
 		{
 			// The parts are separated, so page 1 size 20 and page 12 size 0 keep their own entries.
-			string cacheKey = "GlPages-" + PageIndex + "|" + PageSize + "|" + strWhere + "|" + Fileds + "|" + oderby;
+			string cacheKey = "GlPages-" + PageIndex + "|" + PageSize + "|" + strWhere + "|" + Fields + "|" + orderBy;
 			// The total row count for this page query is cached under its own key, so a cached
 			// page can still report it.
 			string cacheKeyRecordCount = "C-" + cacheKey;
@@ -199,7 +199,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 			{
 				// The row count is stored only when a page list comes back; a null list leaves the
 				// count key unset.
-				objModel = GetListPagesEv(PageIndex, PageSize, strWhere, Fileds, oderby, out RecordCount);
+				objModel = GetListPagesEv(PageIndex, PageSize, strWhere, Fields, orderBy, out RecordCount);
 				if (!object.Equals(objModel, null))
 				{
 					AddCacheItem(cacheKey, objModel);
@@ -234,19 +234,19 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 			return GetListPagesCache(PageIndex, PageSize, "", "", "", out RecordCount);
 		}
 
-		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPages(int PageIndex, int PageSize, string strWhere, string oderby, out int RecordCount)
+		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPages(int PageIndex, int PageSize, string strWhere, string orderBy, out int RecordCount)
 		{
-			return GetListPagesCache(PageIndex, PageSize, strWhere, "", oderby, out RecordCount);
+			return GetListPagesCache(PageIndex, PageSize, strWhere, "", orderBy, out RecordCount);
 		}
 
-		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPages(int PageIndex, int PageSize, string strWhere, string oderby)
+		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> GetListPages(int PageIndex, int PageSize, string strWhere, string orderBy)
 		{
 			// The total row count is computed but discarded by this overload.
 			int RecordCount = 0;
-			return GetListPagesCache(PageIndex, PageSize, strWhere, "", oderby, out RecordCount);
+			return GetListPagesCache(PageIndex, PageSize, strWhere, "", orderBy, out RecordCount);
 		}
 
-		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> SearchLike(int PageIndex, int PageSize, string oderby, out int RecordCount, string sKeyWord,string ColumnName)
+		public List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> SearchLike(int PageIndex, int PageSize, string orderBy, out int RecordCount, string sKeyWord,string ColumnName)
 		{
 			string strWhere = "";
 			// The column must be on the fixed list below and the keyword has single quotes
@@ -260,7 +260,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.BLL{
 				// empty list.
 				return null;
 			}
-			return GetListPagesCache(PageIndex, PageSize, strWhere, "", oderby, out RecordCount);
+			return GetListPagesCache(PageIndex, PageSize, strWhere, "", orderBy, out RecordCount);
 		}
 
 		/// <summary>

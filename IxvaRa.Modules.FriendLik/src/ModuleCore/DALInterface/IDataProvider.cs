@@ -29,18 +29,18 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DALInterface
 
 		int WebSiteInfo_GetCount(string strWhere);
 
-		DataSet WebSiteInfo_GetList(int Top, string strWhere, string filedOrder);
+		DataSet WebSiteInfo_GetList(int Top, string strWhere, string fieldOrder);
 		/// <summary>
 		/// Overload taking only a where-clause; the business layer calls only the three-argument
 		/// form.
 		/// </summary>
 		List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> WebSiteInfo_GetListArray(string strWhere);
-		List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> WebSiteInfo_GetListArray(int Top, string strWhere, string filedOrder);
+		List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> WebSiteInfo_GetListArray(int Top, string strWhere, string fieldOrder);
 		
 		 /// <summary>
 		 /// Returns one page of rows and sets RecordCount to the matching total.
 		 /// </summary>
-		 List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount);
+		 List<IxvaRa.Modules.FriendLik.ModuleCore.Entity.WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount);
 		#endregion
 	}
 }

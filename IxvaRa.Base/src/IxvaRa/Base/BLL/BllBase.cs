@@ -24,18 +24,18 @@ namespace IxvaRa.Base.BLL
 
         public virtual T GetEntity(K id) { throw new NotSupportedException(); }
 
-        public virtual List<T> GetListArray(int Top, string strWhere, string filedOrder) { throw new NotSupportedException(); }
+        public virtual List<T> GetListArray(int Top, string strWhere, string fieldOrder) { throw new NotSupportedException(); }
 
-        public virtual List<T> GetListPages(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount) { throw new NotSupportedException(); }
+        public virtual List<T> GetListPages(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount) { throw new NotSupportedException(); }
 
-        public List<T> GetListArrayEv(int Top, string strWhere, string filedOrder)
+        public List<T> GetListArrayEv(int Top, string strWhere, string fieldOrder)
         {
-            return GetListArray(Top, strWhere, filedOrder);
+            return GetListArray(Top, strWhere, fieldOrder);
         }
 
-        public List<T> GetListPagesEv(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
+        public List<T> GetListPagesEv(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount)
         {
-            return GetListPages(PageIndex, PageSize, strWhere, Fileds, oderby, out RecordCount);
+            return GetListPages(PageIndex, PageSize, strWhere, Fields, orderBy, out RecordCount);
         }
 
         #endregion

@@ -200,7 +200,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         /// <summary>
         /// 得到一个数据集
         /// </summary>
-        public DataSet WebSiteInfo_GetList(int Top, string strWhere, string filedOrder)
+        public DataSet WebSiteInfo_GetList(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -214,9 +214,9 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
             {
                 strSql.Append(" where " + strWhere);
             }
-            if (filedOrder.Trim() != "")
+            if (fieldOrder.Trim() != "")
             {
-                strSql.Append(" order by  " + filedOrder);
+                strSql.Append(" order by  " + fieldOrder);
             }
 
             return DB.ExecuteDataset(CommandType.Text, strSql.ToString());
@@ -230,7 +230,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         {
             return WebSiteInfo_GetListArray(0, strWhere, "");
         }
-        public List<WebSiteInfo> WebSiteInfo_GetListArray(int Top, string strWhere, string filedOrder)
+        public List<WebSiteInfo> WebSiteInfo_GetListArray(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -244,9 +244,9 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
             {
                 strSql.Append(" where " + strWhere);
             }
-            if (filedOrder.Trim() != "")
+            if (fieldOrder.Trim() != "")
             {
-                strSql.Append(" order by  " + filedOrder);
+                strSql.Append(" order by  " + fieldOrder);
             }
             List<WebSiteInfo> list = new List<WebSiteInfo>();
             using (IDataReader dataReader = DB.ExecuteReader(CommandType.Text, strSql.ToString()))
@@ -261,10 +261,10 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         /// <summary>
         /// 分页显示
         /// </summary>
-        public List<WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
+        public List<WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount)
         {
             List<WebSiteInfo> list = new List<WebSiteInfo>();
-            string sql = SplitPages.GetSplitPagesSql("WebSiteInfo", PageSize, PageIndex, sFieldWebSiteInfo, "id", oderby, strWhere, sPre);
+            string sql = SplitPages.GetSplitPagesSql("WebSiteInfo", PageSize, PageIndex, sFieldWebSiteInfo, "id", orderBy, strWhere, sPre);
             using (IDataReader dataReader = DbHelperCms.Instance.ExecuteReader(CommandType.Text, sql.ToString()))
             {
                 while (dataReader.Read())
@@ -281,26 +281,26 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         public WebSiteInfo WebSiteInfo_ReaderBind(IDataReader dataReader)
         {
             WebSiteInfo model = new WebSiteInfo();
-            object ojb;
-            ojb = dataReader["id"];
-            if (ojb != null && ojb != DBNull.Value)
+            object obj;
+            obj = dataReader["id"];
+            if (obj != null && obj != DBNull.Value)
             {
-                model.id = (int)ojb;
+                model.id = (int)obj;
             }
             model.AddUser = dataReader["AddUser"].ToString();
             model.Url = dataReader["Url"].ToString();
             model.WebName = dataReader["WebName"].ToString();
             model.WebLog = dataReader["WebLog"].ToString();
             model.Demo = dataReader["Demo"].ToString();
-            ojb = dataReader["IsAuditing"];
-            if (ojb != null && ojb != DBNull.Value)
+            obj = dataReader["IsAuditing"];
+            if (obj != null && obj != DBNull.Value)
             {
-                model.IsAuditing = (bool)ojb;
+                model.IsAuditing = (bool)obj;
             }
-            ojb = dataReader["AddDate"];
-            if (ojb != null && ojb != DBNull.Value)
+            obj = dataReader["AddDate"];
+            if (obj != null && obj != DBNull.Value)
             {
-                model.AddDate = (DateTime)ojb;
+                model.AddDate = (DateTime)obj;
             }
             return model;
         }

@@ -212,7 +212,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
         /// <summary>
         /// 表-WebSiteInfo-获得数据列表
         /// </summary>
-        public DataSet WebSiteInfo_GetList(int Top, string strWhere, string filedOrder)
+        public DataSet WebSiteInfo_GetList(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -226,9 +226,9 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
             {
                 strSql.Append(" where " + strWhere);
             }
-            if (filedOrder.Trim() != "")
+            if (fieldOrder.Trim() != "")
             {
-                strSql.Append(" order by  " + filedOrder);
+                strSql.Append(" order by  " + fieldOrder);
             }
             return DB.ExecuteDataset(CommandType.Text, strSql.ToString());
         }
@@ -243,7 +243,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
         /// <summary>
         /// 表-WebSiteInfo-获得前几行数据
         /// </summary>
-        public List<WebSiteInfo> WebSiteInfo_GetListArray(int Top, string strWhere, string filedOrder)
+        public List<WebSiteInfo> WebSiteInfo_GetListArray(int Top, string strWhere, string fieldOrder)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -257,9 +257,9 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
             {
                 strSql.Append(" where " + strWhere);
             }
-            if (filedOrder.Trim() != "")
+            if (fieldOrder.Trim() != "")
             {
-                strSql.Append(" order by  " + filedOrder);
+                strSql.Append(" order by  " + fieldOrder);
             }
             List<WebSiteInfo> li = new List<WebSiteInfo>();
             using (IDataReader reader = DB.ExecuteReader(CommandType.Text, strSql.ToString()))
@@ -275,10 +275,10 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
         /// <summary>
         /// 表-WebSiteInfo-获取分页数据
         /// </summary>
-        public List<WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fileds, string oderby, out int RecordCount)
+        public List<WebSiteInfo> WebSiteInfo_GetListPages(int PageIndex, int PageSize, string strWhere, string Fields, string orderBy, out int RecordCount)
         {
             List<WebSiteInfo> li = new List<WebSiteInfo>();
-            using (IDataReader objReader = SplitPages.GetListPages_SP("WebSiteInfo", PageSize, PageIndex, Fileds, "id", oderby, strWhere, out RecordCount,sPre))
+            using (IDataReader objReader = SplitPages.GetListPages_SP("WebSiteInfo", PageSize, PageIndex, Fields, "id", orderBy, strWhere, out RecordCount,sPre))
             {
                 while (objReader.Read())
                 {
@@ -294,26 +294,26 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.SqlServer
         public WebSiteInfo WebSiteInfo_ReaderBind(IDataReader dataReader)
         {
             WebSiteInfo model = new WebSiteInfo();
-            object ojb;
-            ojb = dataReader["id"];
-            if (ojb != null && ojb != DBNull.Value)
+            object obj;
+            obj = dataReader["id"];
+            if (obj != null && obj != DBNull.Value)
             {
-                model.id = (int)ojb;
+                model.id = (int)obj;
             }
             model.AddUser = dataReader["AddUser"].ToString();
             model.WebName = dataReader["WebName"].ToString();
             model.Url = dataReader["Url"].ToString();
             model.WebLog = dataReader["WebLog"].ToString();
             model.Demo = dataReader["Demo"].ToString();
-            ojb = dataReader["IsAuditing"];
-            if (ojb != null && ojb != DBNull.Value)
+            obj = dataReader["IsAuditing"];
+            if (obj != null && obj != DBNull.Value)
             {
-                model.IsAuditing = (bool)ojb;
+                model.IsAuditing = (bool)obj;
             }
-            ojb = dataReader["AddDate"];
-            if (ojb != null && ojb != DBNull.Value)
+            obj = dataReader["AddDate"];
+            if (obj != null && obj != DBNull.Value)
             {
-                model.AddDate = (DateTime)ojb;
+                model.AddDate = (DateTime)obj;
             }
             return model;
         }

@@ -62,10 +62,10 @@ namespace IxvaRa.Modules.FriendLik.UserPages.Controls.Apply
         /// </summary>
         void DeleteFromUrl()
         {
-            string intId = Request["delid"];
-            if (!String.IsNullOrEmpty(intId))
+            string delId = Request["delid"];
+            if (!String.IsNullOrEmpty(delId))
             {
-                Delete(intId);
+                Delete(delId);
                 Response.Redirect(GetFromURL);
             }
         }
