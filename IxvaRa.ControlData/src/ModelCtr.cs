@@ -17,9 +17,8 @@ namespace IxvaRa.ControlData {
         public void BindD() {
             this.DataTextField = "Title";
             this.DataValueField = "DataID";
-            // The list comes from the shared DataBLL instance, cast to DataBLLBase, whose GetList
-            // supplies the rows.
-            this.DataSource = ((Base.ExtWidgets.DataBLLBase)Base.ExtWidgets.ModelCtr.DataBLL.Instance).GetList();
+            // The list comes from the shared DataBLL instance, whose GetList supplies the rows.
+            this.DataSource = Base.ExtWidgets.ModelCtr.DataBLL.Instance.GetList();
             this.DataBind();
         }
     }

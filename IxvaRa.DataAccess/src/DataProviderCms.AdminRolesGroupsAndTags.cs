@@ -499,8 +499,7 @@ namespace IxvaRa.Data.Access
                 if (ContentID > 0)
                 {
                     string sql = "select id from " + sPre + "TagRelateNews where TagID=" + num + " and NewsID=" + ContentID + "";
-                    bool rs = DbHelperCms.Instance.Exists(sql);
-                    if (rs) { return -1; }//如果相关记录已存在，则返回-1，不增加Tag计数
+                    if (DbHelperCms.Instance.Exists(sql)) { return -1; }//如果相关记录已存在，则返回-1，不增加Tag计数
                 }
 
                 strSql.Length = 0;

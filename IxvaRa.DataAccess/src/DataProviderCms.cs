@@ -334,8 +334,7 @@ namespace IxvaRa.Data.Access
             string WhereSql = GetWhere(sm); //获取查询条件语句
             ResultCount = SearchCustom_GetCount(WhereSql, sm.TableNames);
             string SetSql = SplitPages.GetSplitPagesSql(sm.TableNames, PageSize, PageIndex, sm.SelectColumns, "id", OrderSql, WhereSql, ""); //获取查询记录集语句
-            IDataReader dataReader = DbHelperCms.Instance.ExecuteReader(CommandType.Text, SetSql);
-            return dataReader;
+            return DbHelperCms.Instance.ExecuteReader(CommandType.Text, SetSql);
         }
         /// <summary>
         /// 转义字符串中的单引号

@@ -265,7 +265,7 @@ namespace IxvaRa.Modules.FriendLik.ModuleCore.DAL.Access
         {
             List<WebSiteInfo> list = new List<WebSiteInfo>();
             string sql = SplitPages.GetSplitPagesSql("WebSiteInfo", PageSize, PageIndex, sFieldWebSiteInfo, "id", orderBy, strWhere, sPre);
-            using (IDataReader dataReader = DbHelperCms.Instance.ExecuteReader(CommandType.Text, sql.ToString()))
+            using (IDataReader dataReader = DbHelperCms.Instance.ExecuteReader(CommandType.Text, sql))
             {
                 while (dataReader.Read())
                 {
