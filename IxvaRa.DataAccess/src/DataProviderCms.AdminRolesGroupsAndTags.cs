@@ -139,7 +139,7 @@ namespace IxvaRa.Data.Access
         #endregion
 
 
-        #region UserGroupProfile_ReaderBind
+        #region UserGroupProfile
         /// <summary>
         /// 查询用户组简表
         /// </summary>
